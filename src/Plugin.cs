@@ -218,7 +218,7 @@ namespace 天际线2综合模组By_Obvitia
             return false;
         }
         [HarmonyPrefix, HarmonyPatch(typeof(Pollution), "GetPollutionData")] //Harmony声明部分，下述补丁结构相同
-        public static bool Pollutionn_Patch(Pollution __instance, ref PollutionData __result) //游戏内的组件污染
+        public static bool Pollution_Patch(Pollution __instance, ref PollutionData __result) //游戏内的组件污染
         {
             bool value = __instance.m_ScaleWithRenters;
             // Exact float comparison. m_ScaleWithRenters is cleared only when all three pollution
