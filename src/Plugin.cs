@@ -220,19 +220,19 @@ namespace 天际线2综合模组By_Obvitia
         [HarmonyPrefix, HarmonyPatch(typeof(Pollution), "GetPollutionData")] //Harmony声明部分，下述补丁结构相同
         public static bool Pollution_Patch(Pollution __instance, ref PollutionData __result) //游戏内的组件污染
         {
-            bool value = __instance.m_ScaleWithRenters;
+            bool scaleWithRenters = __instance.m_ScaleWithRenters;
             // Exact float comparison. m_ScaleWithRenters is cleared only when all three pollution
             // multipliers are exactly 0. If any one is non-zero, the prefab's flag is kept.
             if (土壤污染量倍数.Value == 0 && 空气污染量倍数.Value == 0 && 噪音污染量倍数.Value == 0) //无污染时的新增补丁
             {
-                value = false; //有无污染时，让污染类型属性为false（实测有用）
+                scaleWithRenters = false; //有无污染时，让污染类型属性为false（实测有用）
             }
             __result = new PollutionData
             {
                 m_GroundPollution = __instance.m_GroundPollution * 土壤污染量倍数.Value,
                 m_AirPollution = __instance.m_AirPollution * 空气污染量倍数.Value,
                 m_NoisePollution = __instance.m_NoisePollution * 噪音污染量倍数.Value,
-                m_ScaleWithRenters = value
+                m_ScaleWithRenters = scaleWithRenters
             };
             return false;
         }
@@ -243,29 +243,29 @@ namespace 天际线2综合模组By_Obvitia
         [HarmonyPostfix, HarmonyPatch(typeof(PollutionModifier), "Initialize")] //Harmony声明部分，下述补丁结构相同
         public static void PollutionModifier_Patch(PollutionModifier __instance, ref EntityManager entityManager, ref Entity entity) //游戏内的组件污染因素
         {
-            float a = __instance.m_GroundPollutionMultiplier;
-            float b = __instance.m_AirPollutionMultiplier;
-            float c = __instance.m_NoisePollutionMultiplier;
+            float groundMultiplier = __instance.m_GroundPollutionMultiplier;
+            float airMultiplier = __instance.m_AirPollutionMultiplier;
+            float noiseMultiplier = __instance.m_NoisePollutionMultiplier;
             // Each factor is replaced independently, and only when its setting differs from the
             // 0.234 default. With soil at 0.5 and the others left at 0.234, only the ground
             // multiplier changes.
             if (!(土壤污染因素.Value == 0.234f))
             {
-                a = 土壤污染因素.Value;
+                groundMultiplier = 土壤污染因素.Value;
             }
             if (!(空气污染因素.Value == 0.234f))
             {
-                b = 空气污染因素.Value;
+                airMultiplier = 空气污染因素.Value;
             }
             if (!(噪音污染因素.Value == 0.234f))
             {
-                c = 噪音污染因素.Value;
+                noiseMultiplier = 噪音污染因素.Value;
             }
             entityManager.SetComponentData(entity, new PollutionModifierData
             {
-                m_GroundPollutionMultiplier = a,
-                m_AirPollutionMultiplier = b,
-                m_NoisePollutionMultiplier = c
+                m_GroundPollutionMultiplier = groundMultiplier,
+                m_AirPollutionMultiplier = airMultiplier,
+                m_NoisePollutionMultiplier = noiseMultiplier
             });
         }
         /// <summary>
@@ -480,17 +480,17 @@ namespace 天际线2综合模组By_Obvitia
             {
                 if (__instance.m_Effects != null)
                 {
-                    DynamicBuffer<CityModifierData> citymodifierData = entityManager.GetBuffer<CityModifierData>(entity, isReadOnly: false);
+                    DynamicBuffer<CityModifierData> cityModifierData = entityManager.GetBuffer<CityModifierData>(entity, isReadOnly: false);
                     // Cleared first so that entries already added by the original Initialize are
                     // not kept alongside the rebuilt ones.
-                    citymodifierData.Clear();
+                    cityModifierData.Clear();
                     for (int i = 0; i < __instance.m_Effects.Length; i++)
                     {
                         CityEffectInfo cityEffectInfo = __instance.m_Effects[i];
                         // Each effect becomes the bounds 0 to delta × multiplier. Delta 10 with
                         // multiplier 2 gives (0, 20), and a negative multiplier flips the sign of
                         // the upper bound.
-                        citymodifierData.Add(new CityModifierData(cityEffectInfo.m_Type, cityEffectInfo.m_Mode, new Bounds1(0, cityEffectInfo.m_Delta * BUFF倍率.Value)));
+                        cityModifierData.Add(new CityModifierData(cityEffectInfo.m_Type, cityEffectInfo.m_Mode, new Bounds1(0, cityEffectInfo.m_Delta * BUFF倍率.Value)));
                     }
                 }
             }  
@@ -518,16 +518,16 @@ namespace 天际线2综合模组By_Obvitia
             if(总站车辆数量倍数.Value != 1)
             {
                 //总站车辆数量倍数
-                TransportDepotData cd = default;
-                cd.m_TransportType = __instance.m_TransportType;
-                cd.m_DispatchCenter = __instance.m_DispatchCenter;
-                cd.m_EnergyTypes = __instance.m_EnergyTypes;
+                TransportDepotData transportDepotData = default;
+                transportDepotData.m_TransportType = __instance.m_TransportType;
+                transportDepotData.m_DispatchCenter = __instance.m_DispatchCenter;
+                transportDepotData.m_EnergyTypes = __instance.m_EnergyTypes;
                 // Only the vehicle count is scaled: 10 with multiplier 2 gives 20. Every other
                 // field is copied from the prefab.
-                cd.m_VehicleCapacity = __instance.m_VehicleCapacity * 总站车辆数量倍数.Value;
-                cd.m_ProductionDuration = __instance.m_ProductionDuration;
-                cd.m_MaintenanceDuration = __instance.m_MaintenanceDuration;
-                entityManager.SetComponentData(entity, cd);
+                transportDepotData.m_VehicleCapacity = __instance.m_VehicleCapacity * 总站车辆数量倍数.Value;
+                transportDepotData.m_ProductionDuration = __instance.m_ProductionDuration;
+                transportDepotData.m_MaintenanceDuration = __instance.m_MaintenanceDuration;
+                entityManager.SetComponentData(entity, transportDepotData);
                 // The original is skipped on this path, so UpdateFrameData is written here as
                 // well.
                 entityManager.SetComponentData(entity, new UpdateFrameData(2));
