@@ -249,15 +249,15 @@ namespace 天际线2综合模组By_Obvitia
             // Each factor is replaced independently, and only when its setting differs from the
             // 0.234 default. With soil at 0.5 and the others left at 0.234, only the ground
             // multiplier changes.
-            if (!(土壤污染因素.Value == 0.234f))
+            if (土壤污染因素.Value != 0.234f)
             {
                 groundMultiplier = 土壤污染因素.Value;
             }
-            if (!(空气污染因素.Value == 0.234f))
+            if (空气污染因素.Value != 0.234f)
             {
                 airMultiplier = 空气污染因素.Value;
             }
-            if (!(噪音污染因素.Value == 0.234f))
+            if (噪音污染因素.Value != 0.234f)
             {
                 noiseMultiplier = 噪音污染因素.Value;
             }
@@ -348,7 +348,7 @@ namespace 天际线2综合模组By_Obvitia
             return false;
         }
         [HarmonyPrefix, HarmonyPatch(typeof(PoliceStation), "Initialize")]
-        public static bool PoliceStation_Patch(PoliceStation __instance, ref EntityManager entityManager, ref Entity entity) ////游戏内的组件警察局
+        public static bool PoliceStation_Patch(PoliceStation __instance, ref EntityManager entityManager, ref Entity entity) //游戏内的组件警察局
         {
             entityManager.SetComponentData(entity, new PoliceStationData
             {
